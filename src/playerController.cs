@@ -48,8 +48,6 @@ public class playerController : MonoBehaviour
             // The test uses the raw input vector without speed or frame time, so the player is
             // stopped about one unit before the wall.
             futurePosition = transform.position + moveVector;
-            // The X bounds are strict but the Z bounds include 500 and 600, so the two axes stop
-            // at slightly different edges.
             if(futurePosition.x < 500f || futurePosition.x > 600f)
             {
                 // Stepping outside the square snaps the player back to the centre line of that
@@ -57,7 +55,7 @@ public class playerController : MonoBehaviour
                 transform.position = new Vector3(550f, transform.position.y, transform.position.z);
                 moveVector *= 0f;
             }
-            if(futurePosition.z <= 500f || futurePosition.z >= 600f)
+            if(futurePosition.z < 500f || futurePosition.z > 600f)
             {
                 transform.position = new Vector3(transform.position.x, transform.position.y, 550f);
                 moveVector *= 0f;
