@@ -7,6 +7,8 @@ using UnityEngine.SceneManagement;
 
 public static class Arena
 {
+    static string[] axes = { "Horizontal", "Vertical", "Mouse X", "Jump" };
+
     public static void Build()
     {
         var fire = new GameObject("Fire", true) { tag = "Kill" };
@@ -45,9 +47,9 @@ public static class Arena
     {
         string[] words = line.Split(' ');
         for (int i = 0; i < 4; i++)
-            Input.axes[new[] { "Horizontal", "Vertical", "Mouse X", "Jump" }[i]] = float.Parse(words[i + 1]);
+            Input.axes[axes[i]] = float.Parse(words[i + 1]);
         Input.keysDown.UnionWith(words.Skip(5));
-        for (int frame = 0; frame < int.Parse(words[0]); frame++)
+        for (int frame = int.Parse(words[0]); frame > 0; frame--)
             SceneManager.Frame(0.02f);
         var player = GameObject.Find("Player").GetComponent<playerController>();
         return $"player {player.transform.position.x:0.00} {player.transform.position.z:0.00} angle {player.angle} {string.Join(" ", player.animator.values)}"
