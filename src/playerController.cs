@@ -47,7 +47,7 @@ public class playerController : MonoBehaviour
             moveVector = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
             // The test uses the raw input vector without speed or frame time, so the player is
             // stopped about one unit before the wall.
-            futurePosition = transform.position + moveVector;
+            futurePosition = transform.position + transform.TransformDirection(moveVector);
             if(futurePosition.x < 500f || futurePosition.x > 600f)
             {
                 // Stepping outside the square snaps the player back to the centre line of that
@@ -88,7 +88,7 @@ public class playerController : MonoBehaviour
                 else
                 {
                     // Growth stops once the X scale reaches 10, which caps the score rate.
-                    if (newRoot.transform.localScale.x < 10f)
+                    if (newRoot != null && newRoot.transform.localScale.x < 10f)
                         newRoot.transform.localScale += (new Vector3(shitSpeed, 0f, shitSpeed)) * Time.deltaTime;
 
                 }

@@ -59,11 +59,12 @@ public class Transform
     public Vector3 localScale = new(1, 1, 1);
     public Vector3 eulerAngles;
     public Quaternion rotation;
-    public void Translate(Vector3 v)
+    public Vector3 TransformDirection(Vector3 v)
     {
         float a = eulerAngles.y * MathF.PI / 180f, cos = MathF.Cos(a), sin = MathF.Sin(a);
-        position += new Vector3(v.x * cos + v.z * sin, v.y, v.z * cos - v.x * sin);
+        return new Vector3(v.x * cos + v.z * sin, v.y, v.z * cos - v.x * sin);
     }
+    public void Translate(Vector3 v) => position += TransformDirection(v);
 }
 
 public class Object

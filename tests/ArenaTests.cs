@@ -21,8 +21,8 @@ public class ArenaTests
         Arena.Play("1 0 0 90 0");
         Assert.StartsWith("player 551.00 550.00 angle 90 [running, True]", Arena.Play("50 0 1 0 0"));
         Player.transform.position = new Vector3(599, 1, 599);
-        Assert.StartsWith("player 599.02 598.98", Arena.Play("1 1 1 0 0"));
-        Assert.StartsWith("player 550.00 550.00", Arena.Play("1 -100 -100 0 0"));
+        Assert.StartsWith("player 599.02 599.02", Arena.Play("1 -1 1 0 0"));
+        Assert.StartsWith("player 550.00 550.00", Arena.Play("1 -1 -100 0 0"));
     }
 
     [Fact]
